@@ -109,7 +109,7 @@ namespace temple.from {
 
     private void InitializeComponent() {
       System.ComponentModel.ComponentResourceManager resources =
-        new System.ComponentModel.ComponentResourceManager(typeof (c1000_r));
+        new System.ComponentModel.ComponentResourceManager(typeof (AccountReport));
       this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
       this.SuspendLayout();
 

@@ -93,7 +93,7 @@ namespace temple.from
                 // table so the setting names can be written into them below.
                 DataSet ds = boperate.getds("SELECT c4000.ano, c4000.anum as anum123 ,b1100.name, c4000.c_date, b1000.tel, b1000.address, b1000.se1, b1000.se2, c4100.print_if, c4100.f_name, c4100.p1,  c4100.p2, c4100.p3,  c4100.p4, c4100.p5, c4100.p6, p_name ,total_m,pp , c4000.log_name ,num1 as p0_h ,num1 as p1_h ,num1 as p2_h ,num1 as p3_h ,num1 as p4_h,num1 as p5_h , num1 as p6_h FROM (b1000 INNER JOIN b1100 ON b1000.ano = b1100.b1100_no) INNER JOIN (c4100 INNER JOIN c4000 ON c4100.c1000_no = c4000.ano) ON b1100.ano = c4100.b1100_no  where ( pp =true or f_name <>'' or p2=true or p3=true  or p4=true or p5=true or p6<>'') and b1100.if_is = false and c4000.ano =" + Convert.ToInt64(c4000.c1000_pnum) + " order by c4100.ano ", "c4000_r");
 
-                OleDbDataReader dr = boperate.getread("select * from ac3000  ");
+                IDataReader dr = boperate.getread("select * from ac3000  ");
                 string p0 = "";
                 string p1 = "";
                 string p2 = "";
