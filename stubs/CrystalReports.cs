@@ -59,6 +59,14 @@ namespace CrystalDecisions.CrystalReports.Engine
             Values[name] = val;
         }
 
+        public void Close()
+        {
+            FileName = null;
+            DataSource = null;
+            fields = new List<string>();
+            Values.Clear();
+        }
+
         internal string Render()
         {
             StringBuilder text = new StringBuilder(FileName + "\r\n");

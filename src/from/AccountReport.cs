@@ -102,6 +102,7 @@ namespace temple.from {
         if (components != null) {
           components.Dispose();
         }
+        Report.Close();
       }
 
       base.Dispose(disposing);

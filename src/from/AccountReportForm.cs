@@ -45,6 +45,8 @@ namespace temple.from
         }
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                Report.Close();
             if (disposing && (components != null))
             {
                 components.Dispose();

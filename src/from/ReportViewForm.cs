@@ -44,6 +44,13 @@ namespace temple.from
             this.names_values = names_values;
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                Report.Close();
+            base.Dispose(disposing);
+        }
+
         private void ReportViewForm_Load(object sender, EventArgs e)
         {
             try

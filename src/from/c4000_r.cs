@@ -42,6 +42,7 @@ namespace temple.from
 				{
 					components.Dispose();
 				}
+				c1000_rd.Close();
 			}
 			base.Dispose( disposing );
 		}
