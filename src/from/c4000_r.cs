@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Data;
-using System.Data.OleDb;
 using System.Windows.Forms;
 using CRM.BaseClass;
 using CrystalDecisions.CrystalReports.Engine;
@@ -88,8 +87,8 @@ namespace temple.from
 		{
             try
             {
-                string part = "report//c4000.rpt";
-                c1000_rd.Load(part);
+                string path = "report//c4000.rpt";
+                c1000_rd.Load(path);
                 // The seven num1 aliases only reserve header columns (p0_h to p6_h) in the result
                 // table so the setting names can be written into them below.
                 DataSet ds = boperate.getds("SELECT c4000.ano, c4000.anum as anum123 ,b1100.name, c4000.c_date, b1000.tel, b1000.address, b1000.se1, b1000.se2, c4100.print_if, c4100.f_name, c4100.p1,  c4100.p2, c4100.p3,  c4100.p4, c4100.p5, c4100.p6, p_name ,total_m,pp , c4000.log_name ,num1 as p0_h ,num1 as p1_h ,num1 as p2_h ,num1 as p3_h ,num1 as p4_h,num1 as p5_h , num1 as p6_h FROM (b1000 INNER JOIN b1100 ON b1000.ano = b1100.b1100_no) INNER JOIN (c4100 INNER JOIN c4000 ON c4100.c1000_no = c4000.ano) ON b1100.ano = c4100.b1100_no  where ( pp =true or f_name <>'' or p2=true or p3=true  or p4=true or p5=true or p6<>'') and b1100.if_is = false and c4000.ano =" + Convert.ToInt64(c4000.c1000_pnum) + " order by c4100.ano ", "c4000_r");
@@ -132,11 +131,11 @@ namespace temple.from
                     }
                 }
                 dr.Close();
-                int iii = ds.Tables[0].Rows.Count;
+                int records = ds.Tables[0].Rows.Count;
 
                 // Column headings go only on the first row, since the report reads them from
                 // there; with no matching records, the headings are never set.
-                if (iii > 0)
+                if (records > 0)
                 {
                     ds.Tables[0].Rows[0]["p0_h"] = p0;
                     ds.Tables[0].Rows[0]["p1_h"] = p1;
@@ -151,20 +150,19 @@ namespace temple.from
 
                 // Pads the table to 12 rows so the report always fills one page; if 12 or more
                 // records come back, no rows are added and no marker is written.
-                if (iii < 12)
+                if (records < 12)
                 {
-                    for (int i = 0; i < 12 - iii ; i++)
+                    for (int i = 0; i < 12 - records ; i++)
                     {
                         ds.Tables[0].Rows.Add();
                     }
                 }
 
 
-                int ii = ds.Tables[0].Rows.Count;
-                // The first padded row is at index iii, the old row count, so the marker goes just
+                // The first padded row is at index records, the old row count, so the marker goes just
                 // below the last real record; with 5 records it lands on row 5 of 12.
-                if (iii < ii)
-                    ds.Tables[0].Rows[iii]["name"] = "   以下空白";
+                if (records < ds.Tables[0].Rows.Count)
+                    ds.Tables[0].Rows[records]["name"] = "   以下空白";
 
                 DataSet ds2 = boperate.getds("select * from a1000", "c1000_r_a1000");
                 // The organisation table is added as a copy, because a DataTable can belong to
@@ -190,9 +188,9 @@ namespace temple.from
                 connectionInfo.Password = "<password>";
                 SetDBLoginForReport(connectionInfo);
             }
-            catch (Exception kk)
+            catch (Exception ex)
             {
-                MessageBox.Show(kk.ToString());
+                MessageBox.Show(ex.ToString());
             }
 
 		}
@@ -206,8 +204,7 @@ namespace temple.from
         private void SetDBLoginForReport(CrystalDecisions.Shared.ConnectionInfo connInfo)
         {
 
-            CrystalDecisions.Shared.TableLogOnInfos oTableLogOnInfos = new CrystalDecisions.Shared.TableLogOnInfos();
-            oTableLogOnInfos = this.crystalReportViewer1.LogOnInfo;
+            CrystalDecisions.Shared.TableLogOnInfos oTableLogOnInfos = this.crystalReportViewer1.LogOnInfo;
             // Applies the same connection settings to every table the viewer lists.
             foreach (CrystalDecisions.Shared.TableLogOnInfo myTableLogOnInfo in oTableLogOnInfos)
             {
