@@ -24,17 +24,17 @@ namespace temple.from {
     public string com_str;
 
     /// <summary>
-    /// txt1_strr is the voucher number. com_strr picks the layout and amount column and is passed
+    /// number is the voucher number. type picks the layout and amount column and is passed
     /// as s1.
     /// </summary>
-    public AccountReport(string txt1_strr, string com_strr) {
+    public AccountReport(string number, string type) {
       //
       // Required for Windows Form Designer support
       //
       InitializeComponent();
 
-      txt1_str = txt1_strr;
-      com_str = com_strr;
+      txt1_str = number;
+      com_str = type;
     }
 
     private void acc_r_Load(object sender, System.EventArgs e) {
@@ -146,9 +146,7 @@ namespace temple.from {
     private void SetDBLoginForReport(
       CrystalDecisions.Shared.ConnectionInfo connInfo) {
       CrystalDecisions.Shared.TableLogOnInfos tableLogOnInfos =
-        new CrystalDecisions.Shared.TableLogOnInfos();
-
-      tableLogOnInfos = crystalReportViewer1.LogOnInfo;
+        crystalReportViewer1.LogOnInfo;
 
       // Every table in the viewer's log-on list gets the same connection info.
       foreach (CrystalDecisions.Shared.TableLogOnInfo tableLogOnInfo in

@@ -25,23 +25,23 @@ namespace temple.from
         private BaseOperate boperate = new BaseOperate();
         protected ReportDocument Report = new ReportDocument();
         private System.Data.DataSet ds = null;
-        private string s_tablename = "";
+        private string s_title = "";
         private string s_rad_t = "";
-        private int i_i = 0; 
+        private int i_layout = 0; 
         private int i_count = 0;
 
         
         /// <summary>
         /// 构造函数
         /// </summary>
-        public AccountReportForm(System.Data.DataSet ds1,string rad31,string rad61,int i,int j)
+        public AccountReportForm(System.Data.DataSet ds1,string title,string rad,int layout,int count)
         {
             InitializeComponent();
             ds=ds1;
-            s_tablename=rad31;
-            s_rad_t=rad61;
-            i_i=i;
-            i_count=j;
+            s_title=title;
+            s_rad_t=rad;
+            i_layout=layout;
+            i_count=count;
         }
         protected override void Dispose(bool disposing)
         {
@@ -55,7 +55,7 @@ namespace temple.from
         }
 
         /// <summary>
-        /// Loads layout acc_c&lt;i_i&gt;.rpt, binds the supplied DataSet, sets its parameters and
+        /// Loads layout acc_c&lt;i_layout&gt;.rpt, binds the supplied DataSet, sets its parameters and
         /// shows it. Any exception is shown in a message box instead of closing the form.
         /// </summary>
         private void acc_c_r_Load(object sender, EventArgs e)
@@ -63,15 +63,15 @@ namespace temple.from
             try
             {
                 string rpt_name="";
-                if(i_i==1)
+                if(i_layout==1)
                     rpt_name="report//acc_c1.rpt";
-                if(i_i==2)
+                if(i_layout==2)
                     rpt_name="report//acc_c2.rpt";
-                if(i_i==3)
+                if(i_layout==3)
                     rpt_name="report//acc_c3.rpt";
-                if(i_i==4)
+                if(i_layout==4)
                     rpt_name="report//acc_c4.rpt";
-                if(i_i==5)
+                if(i_layout==5)
                     rpt_name="report//acc_c5.rpt";
 
                 Report.Load(rpt_name);
@@ -84,14 +84,14 @@ namespace temple.from
 
 
 
-                Report.SetParameterValue("s1",s_tablename);
+                Report.SetParameterValue("s1",s_title);
                 // Uses the first row of a1000. If that table is empty, Rows[0] throws and the
                 // message box shows it.
                 Report.SetParameterValue("temple_name", d1000.Tables[0].Rows[0]["a_name"].ToString());
                 Report.SetParameterValue("rad", s_rad_t);
                 
                 // Only layout 3 is given i_count.
-                if(i_i==3)
+                if(i_layout==3)
                     Report.SetParameterValue("i_count", i_count);
 
                 // The report must be assigned to the viewer before the logon step, because that
@@ -116,8 +116,7 @@ namespace temple.from
         /// <param name="connInfo"></param>
         private void SetDBLoginForReport(CrystalDecisions.Shared.ConnectionInfo connInfo)
         {
-            TableLogOnInfos tableLogOnInfos = new TableLogOnInfos();
-            tableLogOnInfos = crystalReportViewer1.LogOnInfo;
+            TableLogOnInfos tableLogOnInfos = crystalReportViewer1.LogOnInfo;
             // Every table in the report gets the same connection info.
             foreach (TableLogOnInfo tableLogOnInfo in tableLogOnInfos)
             {
