@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
-using Microsoft.VisualBasic;
 
 
 namespace temple.from
@@ -174,8 +172,8 @@ namespace temple.from
                 // Accepts a span of 0 to 4 years (1 to 5 years inclusive); end before start or a
                 // wider span is rejected. Non-numeric or out-of-range input throws in
                 // Convert.ToInt16 and is reported by the catch below.
-                if (Convert.ToInt16(textBox2.Text.ToString()) - Convert.ToInt16(textBox1.Text.ToString()) >= 5 ||
-                     Convert.ToInt16(textBox2.Text.ToString()) - Convert.ToInt16(textBox1.Text.ToString()) < 0)
+                if (Convert.ToInt16(textBox2.Text) - Convert.ToInt16(textBox1.Text) >= 5 ||
+                     Convert.ToInt16(textBox2.Text) - Convert.ToInt16(textBox1.Text) < 0)
                 {
                     MessageBox.Show("年度輸入錯誤，請重新輸入", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
@@ -238,7 +236,7 @@ namespace temple.from
                 // Columns are numbered by position in the range, not by year: for 2019 to 2021, y1
                 // holds 2019, y2 2020 and y3 2021. The check above caps the range at five years,
                 // so at most y1..y5 are written.
-                for (int i = Convert.ToInt16(textBox1.Text.ToString()); i <= Convert.ToInt16(textBox2.Text.ToString()); i++)//年度
+                for (int i = Convert.ToInt16(textBox1.Text); i <= Convert.ToInt16(textBox2.Text); i++)//年度
                 {
                     no++;
                     string yno = "y" + no.ToString();
@@ -399,9 +397,9 @@ namespace temple.from
                 StatisticsReportForm reportForm = new StatisticsReportForm(mod1,Text,"");
                 reportForm.Show();
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
-                MessageBox.Show(eee.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
             }
         }
@@ -414,8 +412,8 @@ namespace temple.from
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
             // The form closes only after the user confirms with OK.
-            DialogResult drr = MessageBox.Show("確定要離開表單??", "詢問", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-            if (drr == DialogResult.OK)
+            DialogResult dr = MessageBox.Show("確定要離開表單??", "詢問", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+            if (dr == DialogResult.OK)
             {
                 this.Close();
             }
