@@ -130,7 +130,7 @@ namespace temple.from
 
         private void toolStripButton1_Click_1(object sender, EventArgs e)
         {
-            DataSet ds = null;                 //OLE DB回傳DataSet     
+            DataSet ds = null;                 //回傳DataSet     
             string mySelectQuery="";           //Query 語法
             try
             {       
@@ -141,11 +141,9 @@ namespace temple.from
                 // below as a message box.
                 if (ds.Tables[0].Rows.Count >= 1)
                 {
-                    string mang;
-                    mang = "";
                     // The window caption goes to the report, so changing Text changes what is
                     // passed. The third argument is always empty.
-                    ReportViewForm f1 = new ReportViewForm(ds, this.Text, mang, 3);
+                    ReportViewForm f1 = new ReportViewForm(ds, this.Text, "", 3);
                     f1.Show();
                     return;
                 }
@@ -179,7 +177,7 @@ namespace temple.from
 
         private void toolStripButton3_Click(object sender, EventArgs e)
         {
-            DataSet ds = null;                 //OLE DB回傳DataSet
+            DataSet ds = null;                 //回傳DataSet
 
             try
             {
