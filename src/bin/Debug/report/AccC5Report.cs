@@ -191,8 +191,7 @@ namespace temple.bin.Debug.report
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
             // Null supplies no customized cache key.
-            string text = null;
-            return text;
+            return null;
         }
     }
 }

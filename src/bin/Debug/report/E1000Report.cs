@@ -139,8 +139,7 @@ namespace temple.bin.Debug.report
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
             // Null means no customized cache key is supplied for the request.
-            string text = null;
-            return text;
+            return null;
         }
     }
 }

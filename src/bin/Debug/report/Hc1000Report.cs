@@ -192,8 +192,7 @@ namespace temple.bin.Debug.report
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
             // No customized key is returned for any request.
-            string text = null;
-            return text;
+            return null;
         }
     }
 }
